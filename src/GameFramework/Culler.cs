@@ -95,9 +95,10 @@ namespace GameFramework {
             }
         }
 
-        public void RemoveElement(UnityEngine.Transform transfo){
+        public void RemoveElement(ICullable cullable){
+            _managedObjects.Remove(cullable);
             foreach (var volume in _cullingVolumes.Values){
-                volume.RemoveElement(transfo);
+                volume.RemoveElement(cullable);
             }
         }
 

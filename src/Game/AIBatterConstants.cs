@@ -1,0 +1,9 @@
+using System;
+
+namespace Game
+{
+	[Serializable]
+	public class AIBatterConstants
+	{
+	}
+}

@@ -1,0 +1,12 @@
+using System;
+
+namespace Game
+{
+	[Serializable]
+	public class CYVERATeamInfo
+	{
+		public uint Id;
+		public string Abbreviation;
+		public string Name;
+	}
+}

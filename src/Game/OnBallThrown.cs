@@ -1,0 +1,4 @@
+namespace Game
+{
+	public delegate void OnBallThrown(eThrowLocation throwLocation, eThrowType throwType);
+}

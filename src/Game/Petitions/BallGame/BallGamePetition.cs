@@ -1,0 +1,6 @@
+namespace Game.Petitions.BallGame
+{
+	public class BallGamePetition
+	{
+	}
+}

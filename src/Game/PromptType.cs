@@ -1,0 +1,8 @@
+namespace Game
+{
+	public enum PromptType
+	{
+		eB_Button,
+		eY_Button,
+	}
+}

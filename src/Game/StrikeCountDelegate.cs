@@ -1,0 +1,4 @@
+namespace Game
+{
+	public delegate void StrikeCountDelegate(eStrikeType strikeType, bool isContactPitch, PitchData pitchData);
+}

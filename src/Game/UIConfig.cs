@@ -1,0 +1,7 @@
+namespace Game
+{
+	public static class UIConfig
+	{
+		public const bool HasUIFocusController = true;
+	}
+}

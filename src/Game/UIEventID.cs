@@ -1,0 +1,13 @@
+namespace Game
+{
+	public enum UIEventID
+	{
+		eScreenEntered,
+		eScreenLeft,
+		eItemSelection,
+		eSubMenuItemSelection,
+		eBackSelection,
+		eIntroAnimationComplete,
+		eStadiumIntroFinished,
+	}
+}

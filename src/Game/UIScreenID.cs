@@ -1,0 +1,11 @@
+namespace Game
+{
+	public enum UIScreenID
+	{
+		MainMenu,
+		LeagueLeaders,
+		SeasonHub,
+		Calendar,
+		ManageRosterList,
+	}
+}

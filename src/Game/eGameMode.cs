@@ -1,0 +1,10 @@
+namespace Game
+{
+	public enum eGameMode
+	{
+		Exhibition,
+		Season,
+		Ranked,
+		Friendly,
+	}
+}

@@ -1,0 +1,9 @@
+namespace Game
+{
+	public enum eHandedness
+	{
+		Right,
+		Left,
+		Switch,
+	}
+}

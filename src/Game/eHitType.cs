@@ -1,0 +1,10 @@
+namespace Game
+{
+	public enum eHitType
+	{
+		None,
+		GroundBall,
+		LineDrive,
+		FlyBall,
+	}
+}

@@ -1,0 +1,9 @@
+namespace Game
+{
+	public enum eScrollListEvents
+	{
+		ItemSelected,
+		ItemFocused,
+		ItemUnfocused,
+	}
+}

@@ -1,0 +1,8 @@
+namespace Game
+{
+	public enum eSeasonKind
+	{
+		FullSeason,
+		StandAlonePostSeason,
+	}
+}

@@ -1,0 +1,9 @@
+namespace Game
+{
+	public enum eSeasonType
+	{
+		Full,
+		Half,
+		Short,
+	}
+}

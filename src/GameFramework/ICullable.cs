@@ -1,0 +1,5 @@
+namespace GameFramework {
+    public interface ICullable {
+        bool Culled { get; set; }
+    }
+}

@@ -1,0 +1,4 @@
+namespace GameFramework {
+    public class Task {
+    }
+}

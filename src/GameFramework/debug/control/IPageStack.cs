@@ -1,0 +1,5 @@
+namespace GameFramework.debug.control {
+    public interface IPageStack {
+        void Push(Page page);
+    }
+}

@@ -1,0 +1,5 @@
+namespace GameFramework.debug.control {
+    public interface IValueCtrl {
+        object Value { get; set; }
+    }
+}

@@ -1,0 +1,20 @@
+// Stand-in for Unity's Plane: the points p with Dot(normal, p) + distance == 0; positive on the normal's side.
+namespace UnityEngine
+{
+    public struct Plane
+    {
+        public Plane(Vector3 inNormal, Vector3 inPoint)
+        {
+            normal = inNormal.normalized;
+            distance = -Vector3.Dot(normal, inPoint);
+        }
+
+        public Vector3 normal { get; set; }
+        public float distance { get; set; }
+
+        public float GetDistanceToPoint(Vector3 point)
+        {
+            return Vector3.Dot(normal, point) + distance;
+        }
+    }
+}

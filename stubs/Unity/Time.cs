@@ -1,0 +1,9 @@
+// Stand-in for Unity's Time: the frame's delta time and the game time, advanced by Engine.RunFrame.
+namespace UnityEngine
+{
+    public static class Time
+    {
+        public static float deltaTime { get; internal set; }
+        public static float time { get; internal set; }
+    }
+}
