@@ -11,8 +11,13 @@ namespace Game.Tests
             public bool Culled { get; set; }
         }
 
-        readonly Camera _camera = new GameObject("camera").AddComponent<Camera>();
+        readonly Camera _camera;
         readonly Culler _culler = new Culler(8f, 3);
+
+        public CullingTests()
+        {
+            _camera = new GameObject("camera").AddComponent<Camera>();
+        }
 
         Element Add(Vector3 center, float size = 2f)
         {

@@ -370,13 +370,13 @@ public class MainMenuView : UIScreenView
 		_mainMenuNav = new List<List<GameObject>>();
 		for (int i = 0; i < mainMenuData.Count; i++)
 		{
+			_mainMenuInfos.Add(_scrollList.Renderers[i].gameObject, mainMenuData[i]);
 			if (mainMenuData[i].IsLocked)
 			{
 				_scrollList.Renderers[i].GetComponent<UIObjectAlpha>().Alpha = kLowAlpha;
 				continue;
 			}
 			_mainMenuNav.Add(new List<GameObject> { _scrollList.Renderers[i].gameObject });
-			_mainMenuInfos.Add(_scrollList.Renderers[i].gameObject, mainMenuData[i]);
 		}
 		if (mainMenuData.Count > 0)
 		{
@@ -410,13 +410,13 @@ public class MainMenuView : UIScreenView
 		_subMenuNav = new List<List<GameObject>>();
 		for (int j = 0; j < subMenuData.Count; j++)
 		{
+			_subMenuInfos.Add(_subScrollList.Renderers[j].gameObject, subMenuData[j]);
 			if (subMenuData[j].IsLocked)
 			{
 				_subScrollList.Renderers[j].GetComponent<UIObjectAlpha>().Alpha = kLowAlpha;
 				continue;
 			}
 			_subMenuNav.Add(new List<GameObject> { _subScrollList.Renderers[j].gameObject });
-			_subMenuInfos.Add(_subScrollList.Renderers[j].gameObject, subMenuData[j]);
 		}
 		if (subMenuData.Count > 0)
 		{

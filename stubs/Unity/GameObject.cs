@@ -12,7 +12,7 @@ namespace UnityEngine
 
         readonly List<Component> _components = new List<Component>();
         bool _activeSelf = true;
-        bool _isAsset;
+        internal bool _isAsset;
 
         public GameObject() : this("New Game Object")
         {
@@ -162,9 +162,11 @@ namespace UnityEngine
             }
         }
 
+        // The clone stays an asset, not awake, until Instantiate has copied its serialized fields.
         internal GameObject CloneHierarchy(Dictionary<object, object> map)
         {
             GameObject clone = new GameObject(name);
+            clone._isAsset = true;
             clone._activeSelf = _activeSelf;
             clone.tag = tag;
             clone.transform.localPosition = transform.localPosition;
@@ -182,7 +184,9 @@ namespace UnityEngine
             }
             for (int i = 0; i < transform.childCount; i++)
             {
-                transform.GetChild(i).gameObject.CloneHierarchy(map).transform.SetParent(clone.transform, false);
+                GameObject child = transform.GetChild(i).gameObject.CloneHierarchy(map);
+                child.transform.SetParent(clone.transform, false);
+                child._isAsset = false;
             }
             return clone;
         }

@@ -38,6 +38,7 @@ namespace UnityEngine
                     CopySerializedFields(component, (Component)pair.Value, map);
                 }
             }
+            clone._isAsset = false;
             clone.AwakeHierarchy();
             return (Object)map[original];
         }

@@ -17,7 +17,9 @@ namespace UnityEngine
             {
                 foreach (FieldInfo field in type.GetFields(kInstanceFields))
                 {
-                    bool serialized = field.IsPublic || field.IsDefined(typeof(SerializeField), false);
+                    // The engine's own components keep their settings in properties.
+                    bool engineSetting = type.Assembly == typeof(Object).Assembly && field.Name.EndsWith(">k__BackingField");
+                    bool serialized = field.IsPublic || field.IsDefined(typeof(SerializeField), false) || engineSetting;
                     if (serialized && !field.IsInitOnly && !typeof(Delegate).IsAssignableFrom(field.FieldType))
                     {
                         yield return field;
