@@ -56,6 +56,9 @@ namespace Example
             Engine.RunFrame();
             Debug.Log("  shuffle step " + second.Mecanim.Animator.GetBool(DefAnimHelper.bShuffleStepHash) + ", to " + second.FielderBT.MovementTarget + ", aim now " + aim.Value);
             Debug.Log("  agent speed " + agent.speed + ", acceleration " + agent.acceleration + ", angular speed " + agent.angularSpeed);
+            aim.Value = new Vector3(8f, 0f, 22f);
+            Engine.RunFrame();
+            Debug.Log("a second aim: to " + second.FielderBT.MovementTarget + ", aim now " + aim.Value);
         }
 
         // A fielder built inactive, its tree holding its asset's variable and tasks, then activated like a scene load.
@@ -65,8 +68,8 @@ namespace Example
             go.SetActive(false);
             go.AddComponent<Animator>().runtimeAnimatorController = controller;
             go.AddComponent<NavMeshAgent>();
-            Fielder fielder = go.AddComponent<Fielder>();
             T tree = go.AddComponent<T>();
+            Fielder fielder = go.AddComponent<Fielder>();
             tree.SetVariable(variable, value);
             Array.ForEach(tasks, tree.AddTask);
             go.SetActive(true);

@@ -45,8 +45,8 @@ namespace Game.Tests
             go.SetActive(false);
             go.AddComponent<Animator>().runtimeAnimatorController = _controller;
             go.AddComponent<NavMeshAgent>();
-            Fielder fielder = go.AddComponent<Fielder>();
             T tree = go.AddComponent<T>();
+            Fielder fielder = go.AddComponent<Fielder>();
             if (variable != null)
             {
                 tree.SetVariable(variable, value);
@@ -180,19 +180,16 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void AMissingGetUpAnimationOfTheCatchersControllerIsWarnedAbout()
+        public void AControllerWithNoAnimationDataIsWarnedAbout()
         {
-            AnimationData other = new AnimationData { ControllerName = "Other" };
-            other.States.AddRange(_animations[0].States);
-            _animations[0].States.Clear();
-            _animations.Insert(0, other);
+            _animations[0].ControllerName = "Other";
+            Fielder catcher = Catcher(new CatcherCatchPitchAction());
             StringWriter output = new StringWriter();
             TextWriter console = Console.Out;
             Console.SetOut(output);
-            Fielder catcher;
             try
             {
-                catcher = Catcher(new CatcherCatchPitchAction());
+                Pitch(-1f);
             }
             finally
             {
@@ -200,7 +197,6 @@ namespace Game.Tests
             }
 
             Assert.Contains("Warning: Could not find the catch get up animation time", output.ToString());
-            Pitch(-1f);
             Assert.True(catcher.HasBall);
             Assert.Equal(0f, catcher.LastBehaviorTreeAnimationEndTime);
         }
@@ -216,6 +212,17 @@ namespace Game.Tests
             Assert.Equal(2.5f, fielder.FielderBT.GetTargetMovingSpeed());
             Assert.Equal(new Vector3(4f, 0f, 9f), fielder.FielderBT.MovementTarget);
             Assert.Equal(Vector3.zero, aim.Value);
+        }
+
+        [Fact]
+        public void ALaterAimIsTakenOnTheNextFrame()
+        {
+            Fielder fielder = Shuffler(new Vector3(-8f, 0f, 30f), FielderBT.eMovementType.ShufflestepMovement);
+            Engine.RunFrame();
+            ((SharedVector3)fielder.FielderBT.GetVariable("AimForShuffleStepDestination")).Value = new Vector3(-4f, 0f, 26f);
+            Engine.RunFrame();
+
+            Assert.Equal(new Vector3(-4f, 0f, 26f), fielder.FielderBT.MovementTarget);
         }
 
         [Fact]
@@ -264,6 +271,7 @@ namespace Game.Tests
             go.SetActive(true);
             FielderCheck check = new FielderCheck();
             Fielder fielder = NewFielder<FielderBT>("fielder", null, null, check);
+            Engine.RunFrame();
 
             Assert.Same(runner, runnerTask.Runner);
             Assert.Same(runner, characterTask.Character);

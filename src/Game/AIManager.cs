@@ -10,7 +10,7 @@ namespace Game
 
 		public AnimationData GetDataForController(string controllerName)
 		{
-			return _animationData.Find(data => data.ControllerName == controllerName);
+			return _animationData.Find(data => data.ControllerName == controllerName) ?? new AnimationData();
 		}
 	}
 }

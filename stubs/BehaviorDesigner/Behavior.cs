@@ -1,6 +1,6 @@
 // Stand-in for Behavior Designer's Behavior: a component owning a tree's variables and tasks. Its tasks are
-// awoken with it, started on its first frame, then updated each frame until they succeed; AddTask is how the
-// host gives it the tasks that the tree asset would hold.
+// awoken as it starts, then started and updated each frame; a task that ends is started again on the next frame,
+// as a tree that restarts when complete. AddTask is how the host gives it the tasks that the tree asset would hold.
 using System.Collections.Generic;
 using BehaviorDesigner.Runtime.Tasks;
 using UnityEngine;
@@ -29,7 +29,7 @@ namespace BehaviorDesigner.Runtime
             task.Owner = this;
             task.gameObject = gameObject;
             _tasks.Add(task, TaskStatus.Inactive);
-            if (_awoken)
+            if (_started)
             {
                 task.OnAwake();
             }
@@ -40,7 +40,7 @@ namespace BehaviorDesigner.Runtime
             return _tasks[task];
         }
 
-        void Awake()
+        void Start()
         {
             foreach (Task task in _tasks.Keys)
             {
@@ -52,18 +52,13 @@ namespace BehaviorDesigner.Runtime
         {
             foreach (Task task in new List<Task>(_tasks.Keys))
             {
-                TaskStatus status = _tasks[task];
-                if (status == TaskStatus.Success)
-                {
-                    continue;
-                }
-                if (status == TaskStatus.Inactive)
+                if (_tasks[task] != TaskStatus.Running)
                 {
                     task.OnStart();
                 }
-                status = task.OnUpdate();
+                TaskStatus status = task.OnUpdate();
                 _tasks[task] = status;
-                if (status == TaskStatus.Success)
+                if (status != TaskStatus.Running)
                 {
                     task.OnEnd();
                 }
