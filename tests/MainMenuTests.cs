@@ -191,6 +191,18 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void TheSubMenuMarksItsParentWhenALockedItemStandsAboveIt()
+        {
+            MainMenuView view = Show();
+            view.SetMainMenuDB(Buttons("Home Run Derby*", "Season", "Online"), usePlayMenu: true);
+            view.SetSubMenuDB(MainMenuComponent.ePlayMainMenuSection.Season, Buttons("New"));
+            view.FocusSubMenu(1, 0);
+
+            Assert.Equal("menu_selectedButton", Item(_menu.MenuContainer, 1).GetComponentInChildren<UISprite>().spriteName);
+            Assert.NotEqual("menu_selectedButton", Item(_menu.MenuContainer, 2).GetComponentInChildren<UISprite>().spriteName);
+        }
+
+        [Fact]
         public void HidePlaysTheOutroOrWhenGoingIntoTheGameWipesTheScreenClosedFirst()
         {
             Animator animator = new GameObject("animator").AddComponent<Animator>();

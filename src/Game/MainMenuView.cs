@@ -459,9 +459,9 @@ public class MainMenuView : UIScreenView
 	{
 		UIScreenViewMgr.Instance.FocusController.SetFocusGroup(_subMenuNav, PrimaryDevice);
 		_subMenuNav[selectedIndex][0].GetComponentInChildren<UILabel>().color = ManagerSingleton<MenuColors>.Instance.FocusTextColor;
-		UICamera.Notify(_mainMenuNav[mainSectionIndex][0], "OnPress", false);
-		_mainMenuNav[mainSectionIndex][0].GetComponentInChildren<UISprite>().spriteName = kFocusedButtonSprite;
-		_mainMenuNav[mainSectionIndex][0].GetComponentInChildren<UILabel>().color = ManagerSingleton<MenuColors>.Instance.FocusTextColor;
+		UICamera.Notify(_scrollList.Renderers[mainSectionIndex].gameObject, "OnPress", false);
+		_scrollList.Renderers[mainSectionIndex].gameObject.GetComponentInChildren<UISprite>().spriteName = kFocusedButtonSprite;
+		_scrollList.Renderers[mainSectionIndex].gameObject.GetComponentInChildren<UILabel>().color = ManagerSingleton<MenuColors>.Instance.FocusTextColor;
 		_subScrollList.OnScrollListEvent += OnScrollListEvent;
 		_scrollList.OnScrollListEvent -= OnScrollListEvent;
 		foreach (GameObject key in _mainMenuInfos.Keys)
