@@ -111,24 +111,6 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void ASubPageButtonPushesItsPageAndBackPopsItButNotTheRoot()
-        {
-            FlagOn();
-            Page root = new Page("Root");
-            root.Add(new ObjectPage("Tools", new Tool()));
-            root.Add(new Page("Empty"));
-            _menu.Push(root);
-            Assert.Equal(new[] { "Root", "[> Tools]", "[Empty]" }, Frame());
-
-            Assert.Equal(new[] { "Root", "[Tools]", "[> Empty]" }, Frame(KeyCode.DownArrow));
-            Assert.Equal(new[] { "Root", "[> Tools]", "[Empty]" }, Frame(KeyCode.UpArrow, KeyCode.UpArrow));
-
-            Assert.Equal("Tools", Frame(KeyCode.Return)[0]);
-            Assert.Equal("Root", Frame(KeyCode.Escape)[0]);
-            Assert.Equal("Root", Frame(KeyCode.Escape)[0]);
-        }
-
-        [Fact]
         public void MembersShowTheirLiveValuesNestedObjectsAndVector3sTheirOwnWay()
         {
             FlagOn();

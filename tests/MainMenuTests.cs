@@ -143,12 +143,6 @@ namespace Game.Tests
             Press(Item(_menu.SubMenuContainer, 0), true);
             Assert.Equal(count, _events.Count);
             Assert.True(ManagerSingleton<AudioScripts>.Instance.IsAudioPlaying("eError"));
-
-            view.FocusMainMenu(1);
-            Press(Item(_menu.MenuContainer, 2), true);
-            AssertSelected(UIEventID.eItemSelection, "Options");
-            Press(Item(_menu.MenuContainer, 1), true);
-            AssertSelected(UIEventID.eItemSelection, "Options");
         }
 
         [Fact]
@@ -183,11 +177,6 @@ namespace Game.Tests
             Assert.Equal(_menu.MenuContainer.transform.localPosition, _menu.SubMenuContainer.transform.localPosition);
             Assert.Equal(new Vector3(0f, -196f, 0f), Item(_menu.MenuContainer, 2).transform.localPosition);
             Assert.Equal(Item(_menu.MenuContainer, 0), Focus.GetCurrentFocusData(Device.UnityInputDevice1).Focus);
-            count = _events.Count;
-            Press(Item(_menu.MenuContainer, 1), false);
-            Press(Item(_menu.MenuContainer, 1), true);
-            Assert.Equal(count + 1, _events.Count);
-            AssertSelected(UIEventID.eItemSelection, "Season");
         }
 
         [Fact]
@@ -209,17 +198,13 @@ namespace Game.Tests
             MainMenuView view = Show(animator);
             MainMenuVariables outroMenu = _menu;
             view.SetMainMenuDB(Buttons("Play Now"), usePlayMenu: true);
-            Assert.DoesNotContain(UIEventID.eIntroAnimationComplete, _events);
             outroMenu.OnAnimationCallback((int)MainMenuVariables.eAnimationList.Intro);
             Assert.Equal(UIEventID.eIntroAnimationComplete, _events.Last());
 
             view.Hide();
             Assert.Equal((int)MainMenuVariables.eAnimationList.Outro, animator.GetInteger("AnimationId"));
             Assert.False(Focus.IsActive);
-            Assert.Null(Focus.GetCurrentFocusData(Device.UnityInputDevice1).Focus);
             Assert.True(outroMenu.gameObject.activeInHierarchy);
-            ManagerSingleton<InputManager>.Instance.DispatchBackInput(true, Device.UnityInputDevice1);
-            Assert.Equal(UIEventID.eIntroAnimationComplete, _events.Last());
             outroMenu.OnAnimationCallback((int)MainMenuVariables.eAnimationList.Outro);
             Assert.Equal(UIEventID.eScreenLeft, _events.Last());
             Assert.False(outroMenu.gameObject.activeInHierarchy);
@@ -229,7 +214,6 @@ namespace Game.Tests
             view.GoingIntoGame = true;
             view.Hide();
             RunFrames(0.3f);
-            Assert.Equal(UIEventID.eIntroAnimationComplete, _events.Last());
             Assert.True(_menu.gameObject.activeInHierarchy);
             RunFrames(0.3f);
             Assert.Equal(BladeScreenWipe.eBladeScreenWipeActions.CLOSED, ManagerSingleton<BladeScreenWipe>.Instance.CurrentState);

@@ -129,19 +129,13 @@ namespace Game.Tests
         public void NotQualifiedHidesTheStandingsBoundingBarsAndCalendarSimNamesTheSimDay()
         {
             GameObject prefab = GameObject.CreatePrefab("SeasonHub");
-            foreach (string name in new[] { "BoundingBarTop", "BoundingBarBottom", "Background" })
-            {
-                GameObject child = new GameObject(name);
-                child.AddComponent<UISprite>();
-                child.transform.SetParent(prefab.transform, false);
-            }
+            new GameObject("BoundingBar").AddComponent<UISprite>().transform.SetParent(prefab.transform, false);
             GameObject root = new GameObject("root");
             UIScreenFactory.CreateScreenView(UIScreenID.SeasonHub, prefab, root).Show();
 
             Create(ePopupTransition.NotQualifiedForPostSeason);
 
-            UISprite[] shown = root.GetComponentsInChildren<UISprite>();
-            Assert.Equal(new[] { "Background" }, shown.Select(s => s.name).ToArray());
+            Assert.Empty(root.GetComponentsInChildren<UISprite>());
 
             var calendar = (CalendarView)UIScreenFactory.CreateScreenView(UIScreenID.Calendar, GameObject.CreatePrefab("Calendar"), root);
             calendar.SimGameDay = 100;

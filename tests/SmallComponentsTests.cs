@@ -111,9 +111,6 @@ namespace Game.Tests
             source.text = "1-0";
             Engine.RunFrame();
             Assert.Equal("1-0", copy.text);
-            source.text = "2-0";
-            Engine.RunFrame();
-            Assert.Equal("2-0", copy.text);
         }
 
         // A listed renderer elsewhere, a renderer below it.

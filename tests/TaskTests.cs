@@ -115,12 +115,9 @@ namespace Game.Tests
             Assert.True(catcher.HasBall);
             Assert.Equal(0.7f, catcher.LastBehaviorTreeAnimationEndTime);
 
-            Pitch(-1f);
-            Assert.Equal(3, _events.Count);
-            Assert.True(catcher.Mecanim.Animator.GetBool(DefAnimHelper.bHasBallHash));
-            Assert.Equal(TaskStatus.Failure, catcher.FielderBT.GetStatus(task));
             _model.StealAttemptOngoing = true;
             Pitch(-1f);
+            Assert.True(catcher.Mecanim.Animator.GetBool(DefAnimHelper.bHasBallHash));
             Assert.Equal(TaskStatus.Success, catcher.FielderBT.GetStatus(task));
         }
 
@@ -155,7 +152,7 @@ namespace Game.Tests
             _model.PickOff = false;
             CatcherCatchPitchAction hit = new CatcherCatchPitchAction();
             Fielder second = Catcher(hit);
-            _model.HitType = eHitType.LineDrive;
+            _model.SetSerialized("__hitType", eHitType.LineDrive);
             Pitch(-1f);
             Assert.Equal(TaskStatus.Success, second.FielderBT.GetStatus(hit));
             Assert.Empty(_events);

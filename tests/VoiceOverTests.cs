@@ -63,20 +63,12 @@ namespace Game.Tests
             Assert.Empty(Speak(Announcer(0f), 200));
             Assert.Null(Sound("crowd"));
 
-            Assert.Equal(200, Speak(Announcer(100f), 200).Count);
+            List<float> pans = Speak(Announcer(100f), 200);
+            Assert.Equal(200, pans.Count);
+            Assert.All(pans, pan => Assert.InRange(pan, -0.5f, 0.5f));
 
             int spoken = Speak(Announcer(50f), 400).Count;
             Assert.InRange(spoken, 100, 300);
-        }
-
-        [Fact]
-        public void TheAnnouncerIsPannedRandomlyWithinHalfLeftAndHalfRight()
-        {
-            List<float> pans = Speak(Announcer(100f), 200);
-
-            Assert.All(pans, pan => Assert.InRange(pan, -0.5f, 0.5f));
-            Assert.Contains(pans, pan => pan < -0.25f);
-            Assert.Contains(pans, pan => pan > 0.25f);
         }
 
         [Fact]

@@ -15,7 +15,6 @@ namespace Game {
 		public bool PickOff { get { return __duringPickOffPlay; } set { __duringPickOffPlay = value; } }
 		public bool WasBallPitched { get { return __wasBallPitched; } set { __wasBallPitched = value; } }
 		public bool StealAttemptOngoing { get { return __stealAttemptOngoing; } set { __stealAttemptOngoing = value; } }
-		public eHitType HitType { get { return __hitType; } set { __hitType = value; } }
 		public bool WasBallHit { get { return __hitType != eHitType.None; } }
 		public eDeadBallType DeadBallType { get { return _deadBallType; } set { _deadBallType = value; } }
 

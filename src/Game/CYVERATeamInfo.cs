@@ -7,6 +7,5 @@ namespace Game
 	{
 		public uint Id;
 		public string Abbreviation;
-		public string Name;
 	}
 }

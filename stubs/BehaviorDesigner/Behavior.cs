@@ -20,7 +20,6 @@ namespace BehaviorDesigner.Runtime
 
         public void SetVariable(string name, SharedVariable item)
         {
-            item.Name = name;
             _variables[name] = item;
         }
 

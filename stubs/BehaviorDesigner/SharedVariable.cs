@@ -3,8 +3,6 @@ namespace BehaviorDesigner.Runtime
 {
     public abstract class SharedVariable
     {
-        public string Name { get; set; }
         public abstract object GetValue();
-        public abstract void SetValue(object value);
     }
 }

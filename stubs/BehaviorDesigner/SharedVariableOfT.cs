@@ -9,10 +9,5 @@ namespace BehaviorDesigner.Runtime
         {
             return Value;
         }
-
-        public override void SetValue(object value)
-        {
-            Value = (T)value;
-        }
     }
 }

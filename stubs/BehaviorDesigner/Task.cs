@@ -7,7 +7,6 @@ namespace BehaviorDesigner.Runtime.Tasks
     {
         public Behavior Owner { get; internal set; }
         public GameObject gameObject { get; internal set; }
-        public Transform transform { get { return gameObject.transform; } }
 
         public virtual void OnAwake() { }
         public virtual void OnStart() { }

@@ -8,9 +8,6 @@ namespace BehaviorDesigner.Runtime.Tasks
     {
         public TaskDescriptionAttribute(string description)
         {
-            Description = description;
         }
-
-        public string Description { get; private set; }
     }
 }

@@ -14,10 +14,6 @@ namespace UnityEngine
         bool _activeSelf = true;
         internal bool _isAsset;
 
-        public GameObject() : this("New Game Object")
-        {
-        }
-
         public GameObject(string name)
         {
             this.name = name;

@@ -140,10 +140,5 @@ namespace UnityEngine
         {
             return !CompareObjects(a, b);
         }
-
-        public static implicit operator bool(Object obj)
-        {
-            return !CompareObjects(obj, null);
-        }
     }
 }

@@ -21,7 +21,6 @@ namespace BehaviorDesigner.Runtime.Tasks.Movement
         {
             navMeshAgent.speed = speed;
             navMeshAgent.angularSpeed = angularSpeed;
-            navMeshAgent.isStopped = false;
         }
     }
 }

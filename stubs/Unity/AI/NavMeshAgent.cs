@@ -6,6 +6,5 @@ namespace UnityEngine.AI
         public float speed { get; set; } = 3.5f;
         public float acceleration { get; set; } = 8f;
         public float angularSpeed { get; set; } = 120f;
-        public bool isStopped { get; set; }
     }
 }
