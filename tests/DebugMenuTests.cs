@@ -104,6 +104,7 @@ namespace Game.Tests
 
             Assert.Equal(new[] { "Tools" }, Frame(KeyCode.DownArrow, KeyCode.Return));
             Assert.Equal(0, tool.Hits);
+            root.Object = new Tool();
             Assert.Null(root.Object);
 
             new MethodInvokerCtrl(typeof(Tool).GetMethod("Hit", BindingFlags.NonPublic | BindingFlags.Instance), "Hit").Invoke(tool);

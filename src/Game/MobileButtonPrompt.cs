@@ -81,6 +81,8 @@ namespace Game
 			}
 			_uiSprite.enabled = true;
 			_uiLabel.enabled = true;
+			gameObject.transform.rotation = Quaternion.identity;
+			_uiLabel.gameObject.transform.localRotation = Quaternion.identity;
 			switch (pos)
 			{
 				case Position.Left:

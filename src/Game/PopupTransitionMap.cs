@@ -2082,7 +2082,7 @@ namespace Game
                         {
                             new PopupButtonData()
                             {
-                                Label = UILocalization.kPopupAnswerOk
+                                Label = UILocalization.kPopupAnswerYes
                             },
 
                             new PopupButtonData()

@@ -24,7 +24,10 @@ namespace GameFramework.debug.control {
                 return null;
             }
             set {
-                this.control.Value = value;
+                if (ManagerSingleton<GlobalData>.Instance.CheckConfigDebugFlag())
+                {
+                    this.control.Value = value;
+                }
             }
         }
 
