@@ -118,10 +118,10 @@ public class MainMenuView : UIScreenView
 		bool isAButtonAnimating = false;
 		for (int i = 0; i < _scrollList.Renderers.Count; i++)
 		{
-			UICommonRenderer component = _scrollList.Renderers[i].GetComponent<UICommonRenderer>();
-			if (component != null)
+			UICommonRenderer commonRenderer = _scrollList.Renderers[i].GetComponent<UICommonRenderer>();
+			if (commonRenderer != null)
 			{
-				component.PlayAnimation(buttonAnim);
+				commonRenderer.PlayAnimation(buttonAnim);
 			}
 			yield return new WaitForSeconds(delay);
 		}
@@ -147,8 +147,8 @@ public class MainMenuView : UIScreenView
 
 	private void CloseSubMenuAnim()
 	{
-		Vector3 vector = _menuVariables.SubMenuContainer.gameObject.transform.localPosition - kAnimOffset;
-		TweenPosition tweenPosition = TweenPosition.Begin(_menuVariables.SubMenuContainer, 0.1f, vector);
+		Vector3 closedPosition = _menuVariables.SubMenuContainer.gameObject.transform.localPosition - kAnimOffset;
+		TweenPosition tweenPosition = TweenPosition.Begin(_menuVariables.SubMenuContainer, 0.1f, closedPosition);
 		tweenPosition.PlayForward();
 		EventDelegate.Add(tweenPosition.onFinished, OnSubMenuClosed, oneShot: true);
 	}
@@ -156,10 +156,10 @@ public class MainMenuView : UIScreenView
 	private void OnSubMenuClosed()
 	{
 		_subMenuClosed = true;
-		float num = (float)_subScrollList.Renderers.Count * kButtonDelta.y;
+		float subMenuHeight = _subScrollList.Renderers.Count * kButtonDelta.y;
 		for (int i = (int)(_currentPlaySelection + 1); i < _scrollList.Renderers.Count; i++)
 		{
-			_scrollList.Renderers[i].gameObject.transform.localPosition -= new Vector3(0f, num);
+			_scrollList.Renderers[i].gameObject.transform.localPosition -= new Vector3(0f, subMenuHeight);
 		}
 		ClearSubMenu();
 		UIScreenViewMgr.Instance.FocusController.UnsetFocus();
@@ -180,15 +180,14 @@ public class MainMenuView : UIScreenView
 
 	private void PlayScreenAnimation(MainMenuVariables.eAnimationControllerType controllerType, MainMenuVariables.eAnimationList animationType)
 	{
-		int num = (int)controllerType;
-		int num2 = (int)animationType;
-		if (_menuVariables.AnimationController != null && _menuVariables.AnimationController.Length > num && _menuVariables.AnimationController[num] != null)
+		int controllerIndex = (int)controllerType;
+		if (_menuVariables.AnimationController != null && _menuVariables.AnimationController.Length > controllerIndex && _menuVariables.AnimationController[controllerIndex] != null)
 		{
-			PlayAnimation(_menuVariables.AnimationController[num], num2);
+			PlayAnimation(_menuVariables.AnimationController[controllerIndex], (int)animationType);
 		}
 		else
 		{
-			OnAnimationFinished((MainMenuVariables.eAnimationList)num2);
+			OnAnimationFinished(animationType);
 		}
 	}
 
@@ -268,8 +267,6 @@ public class MainMenuView : UIScreenView
 	protected override void ResolveAssets()
 	{
 		_menuVariables = uiObject.GetComponent<MainMenuVariables>();
-		GameObject gameObject = GameObject.FindGameObjectWithTag("MainMenusStadium");
-		Transform value = uiObject.transform.FindChild("MainMenuFrontPanel");
 		if (!Utils.CanDisplayLeaderboards())
 		{
 			SetLeaderboardPromptStatus(usable: false);
@@ -361,8 +358,8 @@ public class MainMenuView : UIScreenView
 		_mainMenuNav = new List<List<GameObject>>();
 		_mainMenuNav.Add(new List<GameObject>());
 		_mainMenuInfos = new Dictionary<GameObject, CommonButtonData>();
-		_scrollList = new UIScrollList<CommonButtonData>(_menuVariables.MenuContainer, _menuVariables.MainMenuRenderer, 5, kButtonDelta);
-		_subScrollList = new UIScrollList<CommonButtonData>(_menuVariables.SubMenuContainer, _menuVariables.MainMenuRenderer, 5, kButtonDelta);
+		_scrollList = new UIScrollList<CommonButtonData>(_menuVariables.MenuContainer, _menuVariables.MainMenuRenderer, kNumberOfVisibleItems, kButtonDelta);
+		_subScrollList = new UIScrollList<CommonButtonData>(_menuVariables.SubMenuContainer, _menuVariables.MainMenuRenderer, kNumberOfVisibleItems, kButtonDelta);
 		if (mainMenuData.Count > 0)
 		{
 			_scrollList.SetData(mainMenuData);
@@ -398,14 +395,14 @@ public class MainMenuView : UIScreenView
 		{
 			_subScrollList.SetData(subMenuData);
 		}
-		GameObject gameObject = _scrollList.Renderers[(int)parentSection].gameObject;
-		_menuVariables.SubMenuContainer.gameObject.transform.localPosition += gameObject.transform.localPosition + kSubMenuDelta;
-		Vector3 vector = _menuVariables.SubMenuContainer.gameObject.transform.localPosition + kAnimOffset;
-		TweenPosition.Begin(_menuVariables.SubMenuContainer, 0.1f, vector);
-		float num = (float)_subScrollList.Renderers.Count * kButtonDelta.y;
+		GameObject parentButton = _scrollList.Renderers[(int)parentSection].gameObject;
+		_menuVariables.SubMenuContainer.gameObject.transform.localPosition += parentButton.transform.localPosition + kSubMenuDelta;
+		Vector3 openPosition = _menuVariables.SubMenuContainer.gameObject.transform.localPosition + kAnimOffset;
+		TweenPosition.Begin(_menuVariables.SubMenuContainer, 0.1f, openPosition);
+		float subMenuHeight = _subScrollList.Renderers.Count * kButtonDelta.y;
 		for (int i = (int)(_currentPlaySelection + 1); i < _scrollList.Renderers.Count; i++)
 		{
-			_scrollList.Renderers[i].gameObject.transform.localPosition += new Vector3(0f, num);
+			_scrollList.Renderers[i].gameObject.transform.localPosition += new Vector3(0f, subMenuHeight);
 		}
 		_subMenuNav = new List<List<GameObject>>();
 		for (int j = 0; j < subMenuData.Count; j++)
@@ -430,7 +427,7 @@ public class MainMenuView : UIScreenView
 		_subScrollList.Reset();
 		for (int i = 0; i < _scrollList.Renderers.Count; i++)
 		{
-			_scrollList.Renderers[i].gameObject.transform.localPosition = (float)i * kButtonDelta;
+			_scrollList.Renderers[i].gameObject.transform.localPosition = i * kButtonDelta;
 		}
 		if (_subMenuInfos != null)
 		{

@@ -1,4 +1,4 @@
-// Stand-in for Unity's GameObject: components, hierarchy through its Transform, active state, tags and messages.
+// Stand-in for Unity's GameObject: components, hierarchy through its Transform, active state and messages.
 // A GameObject made with CreatePrefab is an asset: outside the scene, never awake, only cloned by Instantiate.
 using System;
 using System.Collections.Generic;
@@ -31,7 +31,6 @@ namespace UnityEngine
 
         public Transform transform { get; private set; }
         public GameObject gameObject { get { return this; } }
-        public string tag { get; set; } = "Untagged";
         public bool activeSelf { get { return _activeSelf; } }
 
         public bool activeInHierarchy
@@ -142,11 +141,6 @@ namespace UnityEngine
 
         internal IEnumerable<Component> Components { get { return _components.ToArray(); } }
 
-        public static GameObject FindGameObjectWithTag(string tag)
-        {
-            return Scene.Find(go => go.tag == tag && go.activeInHierarchy);
-        }
-
         public void SendMessage(string methodName, object value)
         {
             foreach (Component component in Components)
@@ -164,7 +158,6 @@ namespace UnityEngine
             GameObject clone = new GameObject(name);
             clone._isAsset = true;
             clone._activeSelf = _activeSelf;
-            clone.tag = tag;
             clone.transform.localPosition = transform.localPosition;
             clone.transform.localRotation = transform.localRotation;
             map[this] = clone;
