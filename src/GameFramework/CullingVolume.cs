@@ -91,13 +91,11 @@ namespace GameFramework {
 
         bool? Culled {
             set {
-                const bool notCulled = true;
                 if (__culled != value) {
                     __culled = value;
-                    _onVisibilityChanged((System.Collections.Generic.IList<object>)_objects, __culled.GetValueOrDefault());
+                    _onVisibilityChanged(_objects, __culled.GetValueOrDefault());
 
-                    var culled = __culled;
-                    if (culled == notCulled) {
+                    if (__culled == true) {
                         for (int i = 0; i < _subVolumes.Count; i++) {
                             _subVolumes[i].Culled = __culled;
                         }
@@ -109,7 +107,7 @@ namespace GameFramework {
         void CreateSubVolumes(int maxIteration){
             if (maxIteration > 1){
                 System.Collections.Generic.List<CullingVolume> subVolumes = new System.Collections.Generic.List<CullingVolume>(8);
-                maxIteration = --maxIteration;
+                --maxIteration;
 
                 var extents = _bounds.extents / 2;
                 var size = _bounds.size / 2;
