@@ -60,10 +60,8 @@ namespace GameFramework.debug.control {
             {
                 if (!_subPages.Exists(sp => sp.Page == page))
                 {
-                    float width = 0f;
-                    float height = 0f;
-                    width = 60f;
-                    height = 40f;
+                    float width = 60f;
+                    float height = 40f;
 
                     width *= DebugMenu.GetScreenDPIRatio();
                     height *= DebugMenu.GetScreenDPIRatio();
