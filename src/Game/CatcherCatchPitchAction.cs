@@ -23,8 +23,8 @@ namespace Game {
 			
 			base.OnAwake();
 
-			string kAnimatorControllerName = _fielder.Mecanim.Animator.runtimeAnimatorController.ToString();
-			AnimationData animationData = ManagerSingleton<AIManager>.Instance.GetDataForController(kAnimatorControllerName);
+			string animatorControllerName = _fielder.Mecanim.Animator.runtimeAnimatorController.ToString();
+			AnimationData animationData = ManagerSingleton<AIManager>.Instance.GetDataForController(animatorControllerName);
 			AnimationData.Data data = animationData.GetAnimationData(_catcherStateName);
 
 			if(data != null) {
